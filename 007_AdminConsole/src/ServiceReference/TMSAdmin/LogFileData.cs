@@ -1,0 +1,26 @@
+namespace AdminConsole.ServiceReference.TMSAdmin {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="LogFileData", WrapperNamespace="wcf", IsWrapped=true)]
+    public partial class LogFileData {
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="wcf")]
+        public string FileName;
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="wcf")]
+        public long Size;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="wcf", Order=0)]
+        public System.IO.Stream Data;
+        
+        public LogFileData() {
+        }
+        
+        public LogFileData(string FileName, long Size, System.IO.Stream Data) {
+            this.FileName = FileName;
+            this.Size = Size;
+            this.Data = Data;
+        }
+    }
+}
