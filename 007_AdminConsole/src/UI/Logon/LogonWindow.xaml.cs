@@ -38,7 +38,7 @@ namespace AdminConsole.UI.Logon
             InitializeComponent();
 
             // タイトルの設定
-            Title = AssemblyInfoUtility.GetCaltatroTMSVersionInfo();
+            Title = AssemblyInfoUtility.GetVvaultTMSVersionInfo();
 
             // 一時設定情報の読込
             var up = SettingManager.getInstance().getSetting<UserSetting>();

@@ -139,7 +139,7 @@ namespace AdminConsole.UI.Models
         }
 
         //コンフィグからの取得値
-        public void SetData(TMSConfig config, bool PrivMode)
+        public void SetData(AdminConsole.ServiceReference.TMSAdmin.TMSConfig config, bool PrivMode)
         {
             DomainName = config.DomainName;
             ServerName = config.ComputerName;

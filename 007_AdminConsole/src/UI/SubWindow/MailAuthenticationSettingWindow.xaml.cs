@@ -1,7 +1,5 @@
 using AdminConsole.UI.Models;
-using AdminConsole.UI.Models.TMSConfig;
 using AdminConsole.UI.TMSConfig;
-using AdminConsole.UI.Utility;
 using Common.UI.Utility;
 using System;
 using System.Runtime.CompilerServices;

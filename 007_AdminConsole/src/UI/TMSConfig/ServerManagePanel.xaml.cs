@@ -6,7 +6,6 @@ using System.Windows.Controls.Primitives;
 
 using Common;
 using Common.UI.Utility;
-using AdminConsole.UI.Styles.Themes;
 using AdminConsole.UI.TMSConfig;
 using AdminConsole.UI.Models;
 using AdminConsole.UI.SubWindow;

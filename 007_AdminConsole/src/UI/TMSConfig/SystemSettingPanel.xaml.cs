@@ -10,7 +10,6 @@ using AdminConsole.ServiceReference;
 using AdminConsole.ServiceReference.TMSAdmin;
 using AdminConsole.UI.Models;
 using AdminConsole.UI.SubWindow;
-using AdminConsole.UI.UserControls;
 
 namespace AdminConsole.UI.TMSConfig {
 	/// <summary>
