@@ -1,5 +1,4 @@
 using System;
-using Common.Addon;
 using Common.UI.Utility;
 
 namespace Common.UI

@@ -1,5 +1,4 @@
 using System;
-using Common.Addon;
 using System.Windows;
 using System.Windows.Media;
 

@@ -4,7 +4,6 @@ using System.Windows.Interop;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Shell;
-using Common.Addon;
 using Common.UI.Utility;
 
 namespace Common.UI.Windows
