@@ -1,0 +1,9 @@
+namespace Common
+{
+    /// <summary>
+    /// XMLIOで読み書きできるクラスの目印
+    /// </summary>
+    public interface XMLFile
+    {
+    }
+}
