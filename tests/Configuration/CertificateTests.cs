@@ -20,7 +20,7 @@ namespace Tests.Configuration
 
         public CertificateTests()
         {
-            string dir = Path.GetDirectoryName(typeof(CertificateTests).Assembly.Location);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
             {
                 dir = Path.GetDirectoryName(dir);
