@@ -60,7 +60,7 @@ namespace Common
 		/// <param name="i1"></param>
 		/// <param name="i2"></param>
 		/// <returns></returns>
-		public static int Compare(int[] i1, int[] i2)
+		public static int Compare(int[] i1, params int[] i2)
 		{
 			if (i1 == null || i1.Length == 0)
 			{

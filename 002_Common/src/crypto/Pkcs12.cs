@@ -61,9 +61,7 @@ namespace Common.crypto
 
         public void writeTo(string filePath, char[] passWord)
         {
-            // OpenOrCreate does not truncate, so writing over a longer existing file leaves its
-            // old tail bytes behind.
-            using (FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+            using (FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
             {
                 writeTo(fs, passWord);
             }
