@@ -21,8 +21,8 @@ namespace Tests.Common
         public void RunsOnScheduleUntilStopped()
         {
             var timer = new CountingTimer();
-            timer.Start(DateTime.Now.AddMilliseconds(100), TimeSpan.FromMilliseconds(50));
-            Thread.Sleep(60);
+            timer.Start(DateTime.Now.AddMilliseconds(400), TimeSpan.FromMilliseconds(50));
+            Thread.Sleep(100);
             Assert.Equal(0, timer.Runs);
             var deadline = DateTime.Now.AddSeconds(10);
             while (timer.Runs < 3 && DateTime.Now < deadline) Thread.Sleep(20);

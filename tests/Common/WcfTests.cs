@@ -24,6 +24,17 @@ namespace Tests.Common
             {
                 throw ErrorInfo.createFault("E100", "bad input");
             }
+            if (text == "crash")
+            {
+                try
+                {
+                    throw new System.InvalidOperationException("outer", new System.Exception("inner"));
+                }
+                catch (System.Exception e)
+                {
+                    throw ErrorInfo.createFault("E200", e);
+                }
+            }
             return "pong " + text;
         }
     }
@@ -62,6 +73,10 @@ namespace Tests.Common
                 Assert.Equal("E100", fault.Detail.Code);
                 Assert.Equal("M01", fault.Detail.MethodCode);
                 Assert.Equal("bad input", fault.Detail.Message);
+                fault = Assert.Throws<FaultException<ErrorInfo>>(() => client.Ping("crash"));
+                Assert.Equal("E200", fault.Detail.Code);
+                Assert.Equal("M01", fault.Detail.MethodCode);
+                Assert.Equal("outer\n-->inner", fault.Detail.Message.Replace("\r", ""));
                 factory.Close();
             }
             finally
@@ -69,6 +84,13 @@ namespace Tests.Common
                 manager.Close();
             }
             Assert.Equal(CommunicationState.Closed, manager.ServiceState);
+        }
+
+        [Fact]
+        public void ClientCertificatesNeedHttps()
+        {
+            var manager = new PingManager() { isValidClientCert = true };
+            Assert.Throws<System.InvalidOperationException>(() => manager.Open("http://127.0.0.1:1"));
         }
     }
 }
