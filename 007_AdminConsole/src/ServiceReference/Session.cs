@@ -25,14 +25,19 @@ namespace AdminConsole.ServiceReference
         }
 
         /// <summary>
+        /// 設定ファイル(App.config)のバインディング名
+        /// </summary>
+        private const string BINDING_NAME = "TMSAdminBinding";
+
+        /// <summary>
         /// サービスのクライアントを作る。
-        /// バインディングは設定ファイルの、サービスの契約ごとに1つあるエンドポイントのものを使い、
-        /// アドレスは アクセスポイント/サービス名 になる。
+        /// バインディングは設定ファイルのBINDING_NAME、アドレスは アクセスポイント/サービス名 になる。
         /// </summary>
         public T CreateClient<T>() where T : class
         {
             Type contract = typeof(T).BaseType.GetGenericArguments()[0];
-            return (T)Activator.CreateInstance(typeof(T), "*", accessPoint + "/" + contract.Name);
+            return (T)Activator.CreateInstance(typeof(T), new BasicHttpBinding(BINDING_NAME),
+                new EndpointAddress(accessPoint + "/" + contract.Name));
         }
 
         /// <summary>
