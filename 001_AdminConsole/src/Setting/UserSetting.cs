@@ -7,28 +7,28 @@ using System.Xml.Serialization;
 namespace AdminConsole.Setting
 {
     /// <summary>
-    /// ユーザーごとの設定（USER_SETTING_FILE_PATH）
-    /// ログイン画面と管理画面のウィンドウ位置・サイズは共通の値を使う
+    /// Per-user settings (USER_SETTING_FILE_PATH). The logon and console windows share one saved
+    /// window position and size.
     /// </summary>
     public class UserSetting : IManagedSetting, XMLFile
     {
         /// <summary>
-        /// 接続先とユーザ名（パスワードは保存しない）
+        /// Access point and user name; the model keeps the password out of the file.
         /// </summary>
         public LogonWindowModel LoginConnection { get; set; }
 
         /// <summary>
-        /// ダウンロード先
+        /// Download folder.
         /// </summary>
         public FileDownloadSelectModel Download { get; set; }
 
         /// <summary>
-        /// 公式サイトのURL
+        /// Base URL that the licence pages put in front of their links.
         /// </summary>
         public string WebSiteUrl { get; set; }
 
         /// <summary>
-        /// 負の値は未保存（XAMLの位置・サイズのまま開く）
+        /// A negative Left or Top means nothing saved yet: the window keeps its XAML position and size.
         /// </summary>
         public double WindowLeft { get; set; }
         public double WindowTop { get; set; }
@@ -36,7 +36,8 @@ namespace AdminConsole.Setting
         public double WindowHeight { get; set; }
 
         /// <summary>
-        /// WPFの列挙型を持つフィールドはWPFの無い環境でクラスを読めなくするため、int で保持し WindowStateValue で保存する
+        /// Held as an int and written through WindowStateValue: a field of the WPF enum type would keep
+        /// this class from loading where WPF is absent.
         /// </summary>
         private int windowState;
 

@@ -5,8 +5,8 @@ using AdminConsole.UI.Commands;
 namespace AdminConsole.UI.Models
 {
     /// <summary>
-    /// 画面モデルの基底クラス
-    /// DiscardChanges属性のプロパティが変更されると CanDiscardExecute（未保存の編集あり）が立つ
+    /// Base of the screen models. A change notified for a property marked DiscardChanges raises
+    /// CanDiscardExecute, the unsaved-edits flag.
     /// </summary>
     public class ModelBase : INotifyPropertyChanged
     {
@@ -15,7 +15,7 @@ namespace AdminConsole.UI.Models
         private bool canDiscardExecute;
 
         /// <summary>
-        /// 読込・保存後に変更されたかどうか（設定ファイルには書かない）
+        /// Whether a marked property changed since the last load or save; not written to settings files.
         /// </summary>
         [XmlIgnore]
         public bool CanDiscardExecute
@@ -44,7 +44,7 @@ namespace AdminConsole.UI.Models
         }
 
         /// <summary>
-        /// 現在の値を基準とし、未保存の編集なしにする
+        /// Takes the current values as the baseline: no unsaved edits.
         /// </summary>
         public void ResetDiscardCommand()
         {
