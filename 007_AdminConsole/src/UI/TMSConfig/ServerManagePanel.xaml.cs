@@ -139,7 +139,11 @@ namespace AdminConsole.UI.TMSConfig {
 				var svList = SessionManager.getInstance().getSession(SessionId)
 						.CreateClient<AdministrationSettingServiceClient>().GetAllVVAULTServers(SessionId);
 
+				// Clearing the list drops the grid's selection, and its two-way SelectedValue binding
+				// then writes null into SelectedServerId; the id is put back so the loop below finds it.
+				var selectedId = this.Model.SelectedServerId;
 				this.Model.ServerList.Clear();
+				this.Model.SelectedServerId = selectedId;
 				this.ServerSettingPanel.Model.Clear();
 
 				VVAULTServer Server = null;
