@@ -7,7 +7,7 @@ namespace Common
 {
 	/// <summary>
 	/// 別スレッドで処理を行うキャンセル可能なタスク
-	/// <para>処理、OnComplete(処理またはOnCompleteで例外が起きたらOnError)、OnEndの順に呼ぶ。OnEndはキャンセルされても必ず呼ぶ。</para>
+	/// <para>処理、OnComplete(処理またはOnCompleteで例外が起きたらOnError)、OnEndの順に呼ぶ。キャンセルされたらOnCompleteは呼ばないが、OnEndは必ず呼ぶ。</para>
 	/// </summary>
 	/// <typeparam name="T">処理に渡すパラメータ(WCFクライアント等)</typeparam>
 	public class CancellableTask<T> : ICancellable where T : class
@@ -18,7 +18,7 @@ namespace Common
 		private CancellationTokenSource cancelSource = new CancellationTokenSource();
 
 		/// <summary>
-		/// 処理が正常に終了した時
+		/// 処理が正常に終了した時(キャンセルされていたら呼ばない)
 		/// </summary>
 		public event Action<CancellableTask<T>, T> OnComplete;
 
@@ -115,7 +115,10 @@ namespace Common
 						param = this.openParam();
 					}
 					this.body(this, param);
-					this.OnComplete?.Invoke(this, param);
+					if (!this.IsCancellationRequested)
+					{
+						this.OnComplete?.Invoke(this, param);
+					}
 				}
 				catch (Exception ex)
 				{

@@ -53,9 +53,9 @@ namespace Tests.CommonUI
         }
 
         [Fact]
-        public void CancellIsSeenByBodyAndOnEndStillRaised()
+        public void CancellIsSeenByBodyAndOnEndStillRaisedButNotOnComplete()
         {
-            bool seen = false, ended = false;
+            bool seen = false, ended = false, completed = false;
             var started = new ManualResetEventSlim();
             var task = new CancellableTask<string>((t, p) =>
             {
@@ -64,6 +64,7 @@ namespace Tests.CommonUI
                 seen = t.IsCancellationRequested;
             });
             task.OnEnd += (s, p) => ended = true;
+            task.OnComplete += (s, p) => completed = true;
 
             task.Start(true);
             Assert.True(started.Wait(5000));
@@ -72,6 +73,7 @@ namespace Tests.CommonUI
 
             Assert.True(seen);
             Assert.True(ended);
+            Assert.False(completed);
         }
 
         [Fact]

@@ -38,6 +38,7 @@ namespace Tests.Session
         public static readonly int[] Version = { 2, 3, 4 };
 
         public readonly List<string> LoggedOut = new List<string>();
+        public readonly System.Threading.ManualResetEventSlim LoginGate = new System.Threading.ManualResetEventSlim(true);
         private readonly HashSet<string> sessions = new HashSet<string>();
         private ServiceHost host;
 
@@ -67,6 +68,7 @@ namespace Tests.Session
             {
                 throw ErrorInfo.createFault("Login", "0x0902", "ユーザ認証に失敗しました");
             }
+            LoginGate.Wait();
             string id = System.Guid.NewGuid().ToString();
             lock (sessions) sessions.Add(id);
             return id;

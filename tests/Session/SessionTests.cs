@@ -5,6 +5,7 @@ using AdminConsole;
 using AdminConsole.ServiceReference;
 using AdminConsole.ServiceReference.TMSAdminSys;
 using AdminConsole.Setting;
+using Common;
 using Xunit;
 
 namespace Tests.Session
@@ -19,7 +20,7 @@ namespace Tests.Session
         }
 
         // Runs the open task as LogonWindow does and waits for OnEnd; gives the session id, or the errors.
-        private static string SignIn(string accessPoint, string password, out IList<Exception> errors)
+        private static string SignIn(string accessPoint, string password, out IList<Exception> errors, Action<CancellableTask<AdministrationLoginServiceClient>> afterStart = null)
         {
             var task = SessionManager.getInstance().CreateOpenTask(
                 new CommonSetting { AccessPoint = accessPoint }, ServerStandIn.User, password);
@@ -30,6 +31,7 @@ namespace Tests.Session
             task.OnError += (sender, client, ex) => raised = ex;
             task.OnEnd += (sender, client) => ended.Set();
             task.Start(true);
+            afterStart?.Invoke(task);
             Assert.True(ended.Wait(TimeSpan.FromSeconds(60)));
             errors = raised;
             return id;
@@ -75,6 +77,37 @@ namespace Tests.Session
 
             Assert.Contains(id, server.LoggedOut);
             Assert.Throws<ClientException>(() => SessionManager.getInstance().getSession(id));
+        }
+
+        [Fact]
+        public void CloseWithTheServerGoneStillForgetsSession()
+        {
+            IList<Exception> errors;
+            string id = SignIn(server.AccessPoint, ServerStandIn.Password, out errors);
+            server.Close();
+
+            SessionManager.getInstance().Close(id);
+
+            Assert.Throws<ClientException>(() => SessionManager.getInstance().getSession(id));
+        }
+
+        [Fact]
+        public void SignInCancelledAfterTheServerAcceptedItIsClosed()
+        {
+            IList<Exception> errors;
+            CancellableTask<AdministrationLoginServiceClient> cancelled = null;
+            server.LoginGate.Reset();   // Login waits until the cancel has been asked for
+            string id = SignIn(server.AccessPoint, ServerStandIn.Password, out errors, task =>
+            {
+                cancelled = task;
+                task.Cancell();
+                server.LoginGate.Set();
+            });
+
+            Assert.Null(id);   // OnComplete, which opens the console, was not raised
+            Assert.Null(errors);
+            Assert.Contains((string)cancelled.Container, server.LoggedOut);
+            Assert.Throws<ClientException>(() => SessionManager.getInstance().getSession((string)cancelled.Container));
         }
     }
 }

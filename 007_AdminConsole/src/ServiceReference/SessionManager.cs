@@ -11,6 +11,8 @@ namespace AdminConsole.ServiceReference
     /// </summary>
     public class SessionManager
     {
+        private static ILogger logger = LogManager.GetLogger();
+
         private static SessionManager instance = new SessionManager();
 
         private Dictionary<string, Session> sessions = new Dictionary<string, Session>();
@@ -28,6 +30,7 @@ namespace AdminConsole.ServiceReference
         /// ログインするタスクを作る。
         /// コンソールのバージョンでログインし、サーバのバージョンを取得してセッションを登録する。
         /// タスクのContainerにはセッションIDが入る。
+        /// ログインが受け付けられた後でキャンセルされたら、OnCompleteは呼ばれないのでセッションを閉じる。
         /// </summary>
         public CancellableTask<AdministrationLoginServiceClient> CreateOpenTask(IServiceSetting setting, string user, string password)
         {
@@ -53,6 +56,10 @@ namespace AdminConsole.ServiceReference
                     sessions[id] = session;
                 }
                 task.Container = id;
+                if (task.IsCancellationRequested)
+                {
+                    Close(id);
+                }
             });
         }
 
@@ -73,7 +80,19 @@ namespace AdminConsole.ServiceReference
         }
 
         /// <summary>
+        /// セッションが開いているか。Close(強制ログアウトを含む)の後はfalse
+        /// </summary>
+        public bool isOpen(string id)
+        {
+            lock (sessions)
+            {
+                return id != null && sessions.ContainsKey(id);
+            }
+        }
+
+        /// <summary>
         /// ログアウトしてセッションを破棄する。メッセージは表示しない。
+        /// サーバのLogoutが失敗しても(強制ログアウトで接続が切れている時など)ログに残すだけで例外にはしない。
         /// </summary>
         public void Close(string id)
         {
@@ -90,7 +109,7 @@ namespace AdminConsole.ServiceReference
             }
             catch (Exception ex)
             {
-                throw ClientException.Convert(ex);
+                logger.Warn("サーバのログアウトに失敗しました", ClientException.Convert(ex));
             }
             finally
             {

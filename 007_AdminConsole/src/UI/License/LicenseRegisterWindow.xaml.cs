@@ -30,7 +30,8 @@ namespace AdminConsole.UI.License
             if(iscal && !CheckCanCalReg())
             {
                 CautionMessages.ShowMessageBox(CautionMessages.CannotCalRegister);
-                // The window is still built; the caller must check IsCanOpen before showing it.
+                // The window is still built and then closed, since WPF already counts it among the
+                // application's windows; the caller must check IsCanOpen before showing it.
                 IsCanOpen = false;
             }
 
@@ -47,6 +48,10 @@ namespace AdminConsole.UI.License
             }
 	        // The wizard always starts on the choice page, which shares this single model.
 	        LicenseRegisterFrame.Navigate(new ChoiceHowToRegisterPage(model));
+            if (!IsCanOpen)
+            {
+                Close();
+            }
         }
 
         public bool IsCanOpen = true;

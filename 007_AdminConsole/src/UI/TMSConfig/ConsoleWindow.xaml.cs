@@ -95,6 +95,12 @@ namespace AdminConsole.UI.TMSConfig
         /// <param name="target">変更モード</param>
         public void ChangeContentMode(ConsoleModel.Mode target)
         {
+            //強制ログアウトでセッションが閉じた後(パネルのエラー表示の続きからの再表示など)は何もしない
+            if (!SessionManager.getInstance().isOpen(SessionID))
+            {
+                return;
+            }
+
             //現在のカレントコンテンツが存在しているときに未保存かの確認を行う
             if (Model.CurrentContent != null && Model.CurrentContent.isChangedItemExist())
             {

@@ -75,6 +75,11 @@ namespace AdminConsole.UI.TMSConfig
         /// </summary>
         public void reload()
         {
+            // CAL登録可否のエラー表示で強制ログアウトした後は取得しない
+            if (!SessionManager.getInstance().isOpen(SessionID))
+            {
+                return;
+            }
             Session session = AdminConsole.ServiceReference.SessionManager.getInstance().getSession(SessionID);
             try
             {

@@ -93,7 +93,7 @@ namespace AdminConsole.UI.TMSConfig
             long fileSize = -1;
             Session session = SessionManager.getInstance().getSession(SessionId);
             // The file metadata and stream are fetched before the save dialog. If the user
-            // cancels, the fetched stream is left unused.
+            // cancels, the fetched stream is closed, which frees its connection.
             string ret = session.CreateClient<OperationLogServiceClient>().GetOperationLogData(SessionId, selected.Type, out fileSize, out fileStream);
 
             string strInitialDirectry = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);    //初期表示フォルダ(デスクトップ)
@@ -132,6 +132,10 @@ namespace AdminConsole.UI.TMSConfig
 
                 // The owner is the ConsoleWindow that contains this panel.
                 fdw.Start<OperationLogServiceClient>(downloadTask, WindowUtility.getWindow<ConsoleWindow>(this));
+            }
+            else if (fileStream != null)
+            {
+                fileStream.Close();
             }
         }
 

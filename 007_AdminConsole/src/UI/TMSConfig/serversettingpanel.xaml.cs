@@ -574,6 +574,8 @@ namespace AdminConsole.UI.TMSConfig
             // A server that is not yet registered has no folders to load, so the list is left
             // empty.
             if (String.IsNullOrEmpty(Model.Id)) return;
+            // 一覧のエラー表示で強制ログアウトした後(ServerManagePanel.reloadの続き)は取得しない
+            if (!SessionManager.getInstance().isOpen(SessionId)) return;
             this.Model.IsLoadingSPList = true;
             Session session = SessionManager.getInstance().getSession(SessionId);
             // Any Status other than 1 first asks the service to reload the folders; a failure
