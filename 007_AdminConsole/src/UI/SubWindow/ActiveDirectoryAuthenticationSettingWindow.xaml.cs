@@ -44,6 +44,9 @@ namespace AdminConsole.UI.SubWindow
    
             // The original settings are kept so that Cancel can return them unchanged.
             this.Model.SystemSetModel = SystemSetModel;
+            // Until Save replaces it, the result is what Cancel gives, so closing with × keeps them too.
+            this.AccountID = SystemSetModel.DomainUserName;
+            this.Password = SystemSetModel.DomainUserPassword;
         }
 
         internal ActiveDirectoryAuthenticationSettingWindowModel Model

@@ -42,6 +42,9 @@ namespace AdminConsole.UI.SubWindow
             }
             // MailSetting is assigned last; Cancel reads the original values back from it.
             Model.MailSetting = MailSetModel;
+            // Until OK replaces it, the result is what Cancel gives, so closing with × keeps them too.
+            UserName = MailSetModel.SmtpUserName;
+            Password = MailSetModel.SmtpPassword;
         }
 
         // パスワード入力欄にフォーカスがないときにモデルのパスワードが変更された場合の対応

@@ -46,9 +46,9 @@ namespace AdminConsole.UI.TMSConfig
             {
                 Window subWindow = new SubWindow.MailAuthenticationSettingWindow(Model);
                 WindowUtility.ShowSubWindow(WindowUtility.getParentComponent<WindowBase>(this), subWindow);
-                // The user name and password are copied back after the dialog closes, whatever
-                // button closed it. Any exception while opening or reading the dialog is
-                // swallowed.
+                // The user name and password are copied back after the dialog closes; they are the
+                // values it was opened with unless OK replaced them. Any exception while opening or
+                // reading the dialog is swallowed.
                 Model.SmtpUserName = ((SubWindow.MailAuthenticationSettingWindow)subWindow).UserName;
                 Model.SmtpPassword = ((SubWindow.MailAuthenticationSettingWindow)subWindow).Password;
             }

@@ -266,8 +266,8 @@ namespace AdminConsole.UI.TMSConfig {
 			WindowUtility.ShowSubWindow(WindowUtility.getParentComponent<WindowBase>( this),
 					adw);
 
-			// The dialog result is copied back without any check, so the dialog's values always
-			// replace the current user name and password.
+			// The dialog gives the values it was opened with unless Save replaced them, so closing
+			// it any other way keeps the current user name and password.
 			Model.DomainUserName = adw.AccountID;
 			Model.DomainUserPassword = adw.Password;
 
