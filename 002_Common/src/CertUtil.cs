@@ -280,9 +280,9 @@ namespace Common
             {
                 string keyString = item + "=";
                 int keyLength = keyString.Length;
-                // The first match wins, so "C=" can also be found inside another key such as
-                // "DC=", or inside a value, and "O=" inside "OU=" text.
-                int index = subjectName.IndexOf(keyString);
+                // A key counts only at the start of a field: searching with the separator ", " in
+                // front (of the same length) keeps "C=" from matching inside "DC=".
+                int index = (", " + subjectName).IndexOf(", " + keyString);
                 if (index != -1)
                 {
                     int cnStart = 0;
@@ -333,7 +333,7 @@ namespace Common
             {
                 string keyString = item + "=";
                 int keyLength = keyString.Length;
-                int index = issuerName.IndexOf(keyString);
+                int index = (", " + issuerName).IndexOf(", " + keyString);
                 if (index != -1)
                 {
                     int cnStart = 0;

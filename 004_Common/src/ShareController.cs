@@ -303,9 +303,9 @@ namespace Common
             //パス指定検索
             if (path != null && !path.Equals(""))
             {
-                // The path goes into the LIKE pattern unescaped, and the trailing % makes the
-                // search match every share whose path starts with it.
-                q = q + " and Path Like '" + path + "%'";
+                // The path is escaped as in deleteShare (backslash, then quote), and the trailing %
+                // makes the search match every share whose path starts with it.
+                q = q + " and Path Like '" + path.Replace("\\", "\\\\").Replace("'", "\\'") + "%'";
             }
 
             ObjectQuery shareQuery = new ObjectQuery(q);

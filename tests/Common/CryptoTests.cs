@@ -2,8 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using Common;
 using Common.crypto;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
 using Xunit;
 
 namespace Tests.Common
@@ -44,6 +49,28 @@ namespace Tests.Common
             Assert.True(withKey.HasPrivateKey);
             Assert.Equal(end.convert().Thumbprint, withKey.Thumbprint);
             Assert.ThrowsAny<Exception>(() => Pkcs12.readFrom(path, "bad".ToCharArray()));
+        }
+
+        [Fact]
+        public void CertificateFieldsAreTakenOnlyFromTheirOwnKeys()
+        {
+            // Subject as an Active Directory CA issues it: "C=" appears only inside "DC=".
+            var key = RsaKeyPair.createRandomKeyPair(1024);
+            var gen = new X509V3CertificateGenerator();
+            gen.SetSerialNumber(BigInteger.One);
+            gen.SetSubjectDN(new X509Name("CN=srv.corp.local, DC=corp, DC=local"));
+            gen.SetIssuerDN(new X509Name("CN=Corp CA, DC=corp, OU=PKI, O=Corp"));
+            gen.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            gen.SetNotAfter(DateTime.UtcNow.AddDays(1));
+            gen.SetPublicKey(key.PublicKey);
+            var cert = new X509Certificate2(gen.Generate(new Asn1SignatureFactory("SHA256WITHRSA", key.PrivateKey)).GetEncoded());
+
+            var crt = CertUtil.getCertificate(cert);
+
+            Assert.Equal("srv.corp.local", crt.SubjectCN);
+            Assert.Null(crt.SubjectC);
+            Assert.Equal("Corp", crt.IssuerO);
+            Assert.Equal("PKI", crt.IssuerOU);
         }
     }
 }

@@ -44,6 +44,12 @@ namespace Tests.Common
             Assert.DoesNotContain("smtp.local", Encoding.UTF8.GetString(File.ReadAllBytes(locked)));
             Assert.Equal("secret-pw", MailSettingIO.read(locked, "file-pw").password);
             Assert.NotEqual("secret-pw", tryGet(() => MailSettingIO.read(locked, "wrong-pw").password));
+
+            // An empty file at another path reads as blank and leaves the registered file's cached setting alone.
+            var empty = Path.Combine(dir, "empty.conf");
+            File.WriteAllText(empty, "");
+            Assert.Equal("", MailSettingIO.read(empty, null).server);
+            Assert.Equal("smtp.local", MailSettingIO.read().server);
         }
 
         [Fact]

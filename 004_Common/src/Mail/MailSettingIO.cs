@@ -200,7 +200,14 @@ namespace Common.Mail
 							/// 空ファイルでなければパースした結果エラーになるパターンなので処理う休止
 							/// 空ファイルの場合は新ファイル扱い
 							setting = new MailSetting();
-							MailSettingIO.setting = new MailSetting();
+							// Only a read of the registered path touches the cached setting.
+							if (path.Equals(filePath))
+							{
+								lock (filePath)
+								{
+									MailSettingIO.setting = new MailSetting();
+								}
+							}
 						}
 						else
 						{
