@@ -7,6 +7,7 @@ using Common.crypto;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto.Operators;
 using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
 using Xunit;
@@ -51,19 +52,24 @@ namespace Tests.Common
             Assert.ThrowsAny<Exception>(() => Pkcs12.readFrom(path, "bad".ToCharArray()));
         }
 
+        static Org.BouncyCastle.X509.X509Certificate generate(string subject, string issuer)
+        {
+            var key = RsaKeyPair.createRandomKeyPair(1024);
+            var gen = new X509V3CertificateGenerator();
+            gen.SetSerialNumber(BigInteger.One);
+            gen.SetSubjectDN(new X509Name(subject));
+            gen.SetIssuerDN(new X509Name(issuer));
+            gen.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            gen.SetNotAfter(DateTime.UtcNow.AddDays(1));
+            gen.SetPublicKey(key.PublicKey);
+            return gen.Generate(new Asn1SignatureFactory("SHA256WITHRSA", key.PrivateKey));
+        }
+
         [Fact]
         public void CertificateFieldsAreTakenOnlyFromTheirOwnKeys()
         {
             // Subject as an Active Directory CA issues it: "C=" appears only inside "DC=".
-            var key = RsaKeyPair.createRandomKeyPair(1024);
-            var gen = new X509V3CertificateGenerator();
-            gen.SetSerialNumber(BigInteger.One);
-            gen.SetSubjectDN(new X509Name("CN=srv.corp.local, DC=corp, DC=local"));
-            gen.SetIssuerDN(new X509Name("CN=Corp CA, DC=corp, OU=PKI, O=Corp"));
-            gen.SetNotBefore(DateTime.UtcNow.AddDays(-1));
-            gen.SetNotAfter(DateTime.UtcNow.AddDays(1));
-            gen.SetPublicKey(key.PublicKey);
-            var cert = new X509Certificate2(gen.Generate(new Asn1SignatureFactory("SHA256WITHRSA", key.PrivateKey)).GetEncoded());
+            var cert = new X509Certificate2(generate("CN=srv.corp.local, DC=corp, DC=local", "CN=Corp CA, DC=corp, OU=PKI, O=Corp").GetEncoded());
 
             var crt = CertUtil.getCertificate(cert);
 
@@ -71,6 +77,24 @@ namespace Tests.Common
             Assert.Null(crt.SubjectC);
             Assert.Equal("Corp", crt.IssuerO);
             Assert.Equal("PKI", crt.IssuerOU);
+        }
+
+        [Fact]
+        public void RepeatedSubjectFieldsAndCertificateOnlyEntriesAreRead()
+        {
+            var entry = new X509CertificateEntry(generate("CN=Corp CA, OU=PKI, OU=Tokyo", "CN=Corp CA, OU=PKI, OU=Tokyo"));
+
+            // A PKCS#12 file holding only a trusted certificate, with no key entry.
+            var store = new Pkcs12StoreBuilder().Build();
+            store.SetCertificateEntry("ca", entry);
+            var bytes = new MemoryStream();
+            store.Save(bytes, "pw".ToCharArray(), new SecureRandom());
+            var p12 = Pkcs12.readFrom(new MemoryStream(bytes.ToArray()), "pw".ToCharArray());
+
+            X509Cert cert = p12.getAllCert()["ca"].Single();
+            Assert.Equal("PKI", cert.SubjectDN.OrganizationUnit);
+            Assert.Equal("[CN=Corp CA, OU=PKI]", cert.SubjectDN.ToString());
+            Assert.Equal("[]", new X509Parametor().ToString());
         }
     }
 }

@@ -83,14 +83,15 @@ namespace Common.crypto
         }
 
         /// <summary>
-        /// Aliases with no certificate chain would make entrys null and throw here.
+        /// An alias with no certificate chain (a certificate-only entry) is listed with its one
+        /// certificate.
         /// </summary>
         public Dictionary<string, List<X509Cert>> getAllCert()
         {
             Dictionary<string, List<X509Cert>> certs = new Dictionary<string, List<X509Cert>>();
             foreach (string alias in store.Aliases)
             {
-                X509CertificateEntry[] entrys = store.GetCertificateChain(alias);
+                X509CertificateEntry[] entrys = store.GetCertificateChain(alias) ?? new X509CertificateEntry[] { store.GetCertificate(alias) };
                 List<X509Cert> temp = new List<X509Cert>(entrys.Length);
                 foreach (X509CertificateEntry entry in entrys)
                 {

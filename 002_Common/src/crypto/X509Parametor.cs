@@ -167,11 +167,11 @@ namespace Common.crypto
         internal X509Parametor(X509Name xname) : this()
         {
             // Only the first value of each OID is kept; a DN that repeats an OID, such as two OU
-            // entries, makes Add throw on the duplicate key.
+            // entries, lists it twice and sets the same first value again.
             foreach (DerObjectIdentifier oid in xname.GetOidList())
             {
                 String val = (String)xname.GetValueList(oid)[0];
-                attrs.Add(oid, val);
+                attrs[oid] = val;
             }
         }
 
@@ -205,9 +205,8 @@ namespace Common.crypto
             {
                 sb.AppendFormat("C={0}, ", attrs[X509Name.C]);
             }
-            // Removes the final ", ". With no fields set, the StringBuilder holds only "[", so
-            // Remove(-1, 2) throws.
-            return sb.Remove(sb.Length - 2, 2).Append("]").ToString();
+            // Removes the final ", "; with no fields set there is none, and "[]" is returned.
+            return (sb.Length > 1 ? sb.Remove(sb.Length - 2, 2) : sb).Append("]").ToString();
         }
 
         /// <summary>
