@@ -216,10 +216,17 @@ namespace Common
         public virtual void Close()
         {
             // Clearing the field makes a repeated Close a no-op and makes ServiceState report
-            // Closed.
+            // Closed. A host left faulted by a failed Open cannot be closed, so it is aborted.
             if (selfHost != null)
             {
-                selfHost.Close();
+                if (selfHost.State == CommunicationState.Faulted)
+                {
+                    selfHost.Abort();
+                }
+                else
+                {
+                    selfHost.Close();
+                }
                 selfHost = null;
             }
         }

@@ -144,9 +144,9 @@ namespace Common
                 return sb.ToString();
             }
 
-            internal static ShareController.DACL Get(string shareName)
+            internal static ShareController.DACL Get(ManagementScope scope, string shareName)
             {
-                ManagementObject mgtObject = new ManagementObject(string.Format("\\root\\cimv2:win32_LogicalShareSecuritySetting.Name='{0}'", shareName));
+                ManagementObject mgtObject = new ManagementObject(scope, new ManagementPath(string.Format("win32_LogicalShareSecuritySetting.Name='{0}'", shareName)), null);
                 ManagementBaseObject objOutXml2 = mgtObject.InvokeMethod("GetSecurityDescriptor", null, null);
 
                 // WMI codes are mapped to exception types; only 0 goes on to build the DACL.
@@ -169,9 +169,9 @@ namespace Common
                         ShareController.DACL result = new ShareController.DACL();
                         result.ControlFlags = Convert.ToUInt32(descObj["ControlFlags"]);
 
-                        // The descriptor's DACL is read as an array; a null DACL ends with an
-                        // exception in Length.
-                        ManagementBaseObject[] dacls = (ManagementBaseObject[])descObj["DACL"];
+                        // The descriptor's DACL is read as an array; a null DACL (access for
+                        // everyone) has no entries and is read as an empty list.
+                        ManagementBaseObject[] dacls = (ManagementBaseObject[])descObj["DACL"] ?? new ManagementBaseObject[0];
                         result.AceArray = new List<ACE>(dacls.Length);
                         for (int i = 0; i < dacls.Length; i++)
                         {
@@ -224,7 +224,7 @@ namespace Common
                 };
                 // Each listed share costs one more WMI call to read its security descriptor, and
                 // an error there stops the whole listing.
-                inf.DACL = ShareController.DACL.Get(inf.Name);
+                inf.DACL = ShareController.DACL.Get(mo.Scope, inf.Name);
                 return inf;
             }
 
@@ -269,7 +269,7 @@ namespace Common
                 sb.AppendFormat("MaximumAllowed={0}", this.MaximumAllowed).AppendLine();
 
                 sb.AppendLine("DACL=DACL{");
-                sb.Append("\t").AppendLine(this.DACL.ToString().Replace(Environment.NewLine, Environment.NewLine + "\t"));
+                sb.Append("\t").AppendLine(Convert.ToString(this.DACL).Replace(Environment.NewLine, Environment.NewLine + "\t"));
                 sb.AppendLine("}");
                 return sb.ToString();
             }
@@ -420,7 +420,7 @@ namespace Common
         public void setShareInfo(string sharename, uint? maximumAllowed, string description, DACL dacl)
         {
             //ロードしたManagementObjectの保持値は変更されないので再ロードする
-            ManagementObject mgtObject = new ManagementObject(string.Format("\\root\\cimv2:Win32_Share.Name='{0}'", sharename));
+            ManagementObject mgtObject = new ManagementObject(getMngScope(), new ManagementPath(string.Format("Win32_Share.Name='{0}'", sharename)), null);
             // A null DACL passes null to SetShareInfo, which leaves the share's permissions as
             // they are.
             ManagementObject sec = (dacl == null) ? null : dacl.convert();

@@ -65,7 +65,7 @@ namespace Common
             }
 
             /// 念の為
-            string dirPath = Path.GetDirectoryName(filePath);
+            string dirPath = Path.GetDirectoryName(Path.GetFullPath(filePath));
             Directory.CreateDirectory(dirPath);
 
             // 一時的なファイル名を取得

@@ -42,6 +42,24 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void ABareFileNameIsSavedInTheCurrentFolder()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            var cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                SettingManager.getInstance().saveSettingFile("bare", "bare.xml", new TestSetting { Name = "bare" });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            Assert.Equal("bare", SettingManager.getInstance().loadSettingFile<TestSetting>("bare", Path.Combine(dir, "bare.xml")).Name);
+        }
+
+        [Fact]
         public void SavingANameNeverLoadedNeedsAPath()
         {
             Assert.Throws<InvalidProgramException>(() => SettingManager.getInstance().saveSettingFile(new NeverLoaded()));

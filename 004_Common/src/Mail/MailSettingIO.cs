@@ -124,7 +124,7 @@ namespace Common.Mail
 				// same string instance.
 				lock (filePath)
 				{
-					setting = data;
+					setting = data.copyObj();
 				}
 			}
 		}
@@ -186,7 +186,9 @@ namespace Common.Mail
 						{
 							lock (filePath)
 							{
-								MailSettingIO.setting = setting;
+								// The cache keeps its own copy, so changes to the returned object do
+								// not reach it.
+								MailSettingIO.setting = setting.copyObj();
 							}
 						}
 					}
@@ -194,8 +196,8 @@ namespace Common.Mail
 					{
 						logger.Warn("メール設定の読み込みでエラーが発生しました", ex);
 						// XmlSerializer wraps parse errors in InvalidOperationException; an XML
-						// error, such as an empty file, gives a blank setting instead of an error.
-						if (ex.InnerException is XmlException)
+						// error in an empty file gives a blank setting, and any other is rethrown.
+						if (ex.InnerException is XmlException && new FileInfo(path).Length == 0)
 						{
 							/// 空ファイルでなければパースした結果エラーになるパターンなので処理う休止
 							/// 空ファイルの場合は新ファイル扱い

@@ -49,7 +49,10 @@ namespace Common.Mail
 			}
 
 			// メールの送信
-			client.Send(message);
+			using (client)
+			{
+				client.Send(message);
+			}
 		}
 
 		/// <summary>
@@ -105,7 +108,10 @@ namespace Common.Mail
 			message.BodyEncoding = Encoding.GetEncoding("ISO-2022-JP");
 			message.IsBodyHtml = false;
 
-			send(setting.server, credential, setting.useSSL, message, setting.port);
+			using (message)
+			{
+				send(setting.server, credential, setting.useSSL, message, setting.port);
+			}
 		}
 
 		/// <summary>
