@@ -116,9 +116,10 @@ namespace Common.UI.Behavior
         /// </remarks>
         private static void CheckWhetherNumericInput(object sender, KeyEventArgs keyEvent)
         {
-            // Allows digit keys from the main row and the numeric pad, plus Back, Delete, Tab and
-            // Enter. Every other key that reaches KeyDown is rejected.
-            if (((Key.D0 <= keyEvent.Key) && (keyEvent.Key <= Key.D9))
+            // Allows digit keys from the main row (without Shift, which gives symbols) and the
+            // numeric pad, plus Back, Delete, Tab and Enter. Every other key that reaches KeyDown
+            // is rejected.
+            if (((Key.D0 <= keyEvent.Key) && (keyEvent.Key <= Key.D9) && ((keyEvent.KeyboardDevice.Modifiers & ModifierKeys.Shift) == 0))
              || ((Key.NumPad0 <= keyEvent.Key) && (keyEvent.Key <= Key.NumPad9))
              || ((Key.Back == keyEvent.Key) || (Key.Delete == keyEvent.Key))
              || ((Key.Tab == keyEvent.Key) || (Key.Enter == keyEvent.Key)))

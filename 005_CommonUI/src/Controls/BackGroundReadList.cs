@@ -69,9 +69,13 @@ namespace Common.UI.Controls
 
         private void OnExit()
         {
-            // Abort only sets a flag; it does not wait for the worker before the list is cleared.
+            // Abort only sets a flag; it does not wait for the worker, so the list is cleared under
+            // Lock like the worker's writes.
             Abort();
-            List.Clear();
+            lock (Lock)
+            {
+                List.Clear();
+            }
         }
 
         public void StartRead()
