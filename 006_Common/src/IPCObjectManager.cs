@@ -179,13 +179,16 @@ namespace Common {
         public T getObject<T>(Uri ipcUri) where T : MarshalByRefObject {
             try {
                 // Expects a URI shaped like setObject's result, with the object name as the only
-                // path segment. Proxies obtained here are cached by that name.
-                return (T)ipcObjects[ipcUri.Segments[1]];
+                // path segment. Proxies obtained here are cached by the whole URI, so servers on
+                // other ports stay apart, and by that name for getObject<T>(objName), which gives
+                // the one fetched last.
+                return (T)ipcObjects[isClient ? ipcUri.OriginalString : ipcUri.Segments[1]];
             } catch (KeyNotFoundException) {
                 if (isClient) {
                     try {
                         var ret=(T)Activator.GetObject(typeof(T), ipcUri.OriginalString);
-                        ipcObjects.Add(ipcUri.Segments[1], ret);
+                        ipcObjects.Add(ipcUri.OriginalString, ret);
+                        ipcObjects[ipcUri.Segments[1]] = ret;
                         return ret;
                     } catch (RemotingException e) {
                         throw new InvalidOperationException("サーバ側の登録処理が実行されていません：" + ipcUri.OriginalString, e);
@@ -202,8 +205,14 @@ namespace Common {
         /// IPCで利用するリソースを破棄する
         /// </summary>
         public void Dispose() {
+            // Disconnecting the server's objects frees their names for a later setObject.
             // Unregistering first and then dropping the map entry lets the next get*Instance call
             // for this name build a fresh channel.
+            if (!isClient) {
+                foreach (var obj in ipcObjects.Values) {
+                    RemotingServices.Disconnect(obj);
+                }
+            }
             ChannelServices.UnregisterChannel(channel); //これ入れとか無いと後続の処理に影響が出る可能性大
             managers.Remove(portName);
         }

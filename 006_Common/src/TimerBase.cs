@@ -27,8 +27,8 @@ namespace Common {
                 logger.Fatal("予期しないエラーによりタイマーが強制終了しました。",e);
             } finally {
                 // _hour is set only by the hour/minute overloads. Each run then re-aims the next
-                // due time at that clock time.
-                if (_hour >= 0) {
+                // due time at that clock time, unless the timer was stopped meanwhile.
+                if (_hour >= 0 && !isStop) {
                     Change(getNextTime(_hour, _min), new TimeSpan(1, 0, 0, 0));
                 }
             }
