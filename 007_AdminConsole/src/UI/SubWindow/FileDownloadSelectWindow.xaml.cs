@@ -51,8 +51,7 @@ namespace AdminConsole.UI.SubWindow
         }
 
         /// <summary>
-        /// A failure to create the folder is reported, but the path is still saved and the dialog
-        /// still returns true.
+        /// A failure to create the folder is reported, and the dialog stays open with nothing saved.
         /// </summary>
         private void SubmitBtn_Click(object sender, RoutedEventArgs e)
         {
@@ -68,6 +67,7 @@ namespace AdminConsole.UI.SubWindow
                 var cex = new ClientException(ErrorCode.USR_FSCreateFailure, ex, new string[] { datacontext.Path });
                 logger.Error("ダウンロード先フォルダ作成失敗", cex);
                 cex.ShowMessage();
+                return;
             }
 
             var manager = SettingManager.getInstance();

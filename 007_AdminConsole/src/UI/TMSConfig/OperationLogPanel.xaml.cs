@@ -91,10 +91,22 @@ namespace AdminConsole.UI.TMSConfig
 
             Stream fileStream = null;
             long fileSize = -1;
-            Session session = SessionManager.getInstance().getSession(SessionId);
-            // The file metadata and stream are fetched before the save dialog. If the user
-            // cancels, the fetched stream is closed, which frees its connection.
-            string ret = session.CreateClient<OperationLogServiceClient>().GetOperationLogData(SessionId, selected.Type, out fileSize, out fileStream);
+            Session session = null;
+            string ret = null;
+            try
+            {
+                session = SessionManager.getInstance().getSession(SessionId);
+                // The file metadata and stream are fetched before the save dialog. If the user
+                // cancels, the fetched stream is closed, which frees its connection.
+                ret = session.CreateClient<OperationLogServiceClient>().GetOperationLogData(SessionId, selected.Type, out fileSize, out fileStream);
+            }
+            catch(Exception err)
+            {
+                ClientException relateException = ClientException.Convert(err);
+                relateException.ShowMessage();
+                logger.Error("ログのダウンロードに失敗しました", relateException);
+                return;
+            }
 
             string strInitialDirectry = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);    //初期表示フォルダ(デスクトップ)
             //保存パスを取得する。

@@ -163,10 +163,11 @@ namespace AdminConsole.UI.TMSConfig {
 						ClientException cex = ClientException.Convert(ex);
 						cex.ShowMessage();
 						logger.Error("サーバ設定(ログレベル)の保存に失敗しました。" , cex);
-						// A connection failure stops the save before SetTMSConfig; other
-						// privacy-mode errors are shown and logged and the remaining settings are
-						// still saved.
+						// A connection failure stops the save before SetTMSConfig and cancels the
+						// task, so OnComplete does not mark it saved; other privacy-mode errors are
+						// shown and logged and the remaining settings are still saved.
 						if (cex.Code.StartsWith(ErrorCode.ERROR_CODE_CONNECTION)) {
+							tsk.Cancell();
 							return;
 						}
 					}

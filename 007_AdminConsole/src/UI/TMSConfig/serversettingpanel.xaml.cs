@@ -278,11 +278,12 @@ namespace AdminConsole.UI.TMSConfig
         private void CloseSPExpander(string ExcludeId)
         {
             // Runs only against realized rows: ContainerFromIndex returns null for a row the
-            // DataGrid has not generated, and the casts and child searches below assume every row
-            // exists.
+            // DataGrid has not generated, and such a row is skipped.
             for (int i = 0; i < SPDataGrid.Items.Count; i++)
             {
                 DataGridRow row = (DataGridRow)SPDataGrid.ItemContainerGenerator.ContainerFromIndex(i);
+                if (row == null)
+                    continue;
                 DataGridCell cell = (DataGridCell)WindowUtility.getChildComponent<DataGridCellsPresenter>(row).ItemContainerGenerator.ContainerFromIndex(0);
                 Expander exp = WindowUtility.getChildComponent<Expander>(cell);
                 SharePointSetting item = (SharePointSetting)exp.DataContext;
@@ -620,10 +621,13 @@ namespace AdminConsole.UI.TMSConfig
             };
             loadTask.OnError += delegate (CancellableTask<AdministrationSettingServiceClient> task, AdministrationSettingServiceClient client, IList<Exception> ex)
             {
-                // Only the first exception is reported. On error IsLoadingSPList is never reset to
-                // false.
+                // Only the first exception is reported, and the loading state ends as on success.
                 ClientException cx = ClientException.Convert(ex[0]);
                 logger.Error("共有ポイント一覧の取得に失敗", cx);
+                this.Dispatcher.Invoke(new Action(delegate
+                {
+                    Model.IsLoadingSPList = false;
+                }));
                 cx.ShowMessage();
             };
             loadTask.Start(true);
